@@ -108,7 +108,7 @@ public class check : MonoBehaviour
 		hur.SetBool("hurry",false);
 	}
 	/// <summary>
-	/// Unlocks the stage after the one just finished. decide.cc values 4, 8, 11, 12 and 15 unlock
+	/// Unlocks the stage after the one just finished. decide.cc values 4, 8, 11, 14 and 16 unlock
 	/// nothing here.
 	/// </summary>
 	public void opened()
@@ -154,17 +154,17 @@ public class check : MonoBehaviour
 			PlayerPrefs.Save ();
 		}
 
-		if (decide.cc == 13) 
+		if (decide.cc == 12) 
 		{
 			PlayerPrefs.SetString("br2","open");
 			PlayerPrefs.Save ();
 		}
-		if (decide.cc == 14) 
+		if (decide.cc == 13) 
 		{
 			PlayerPrefs.SetString("br3","open");
 			PlayerPrefs.Save ();
 		}
-		if (decide.cc == 16) 
+		if (decide.cc == 15) 
 		{
 			PlayerPrefs.SetString("hr2","open");
 			PlayerPrefs.Save ();

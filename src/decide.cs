@@ -175,7 +175,7 @@ public class decide : MonoBehaviour {
             cc = 14;
         }
 
-        if (PlayerPrefs.GetString("mode") == "career" && PlayerPrefs.GetString("map") == "five" && PlayerPrefs.GetString("route") == "one")
+        if (PlayerPrefs.GetString("mode") == "career" && PlayerPrefs.GetString("map") == "five" && PlayerPrefs.GetString("route") == "two")
         {
             hloc();
             s2.SetActive(true);
@@ -183,7 +183,7 @@ public class decide : MonoBehaviour {
             cc = 15;
         }
 
-        if (PlayerPrefs.GetString("mode") == "career" && PlayerPrefs.GetString("map") == "five" && PlayerPrefs.GetString("route") == "two")
+        if (PlayerPrefs.GetString("mode") == "career" && PlayerPrefs.GetString("map") == "five" && PlayerPrefs.GetString("route") == "three")
         {
             hloc();
             s4.SetActive(true);

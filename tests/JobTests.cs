@@ -298,4 +298,29 @@ public class JobTests
 		Assert.Contains("Unity ad shown x1", step);
 		Assert.Contains("interstitial shown x1", step);
 	}
+
+	[Fact]
+	public void HighwayRoutesStartTheirOwnLevelAndUnlock()
+	{
+		string[] steps = Play("Menu_Controller.careerMODE\nMenu_Controller.play\nmap_selection.left\nmap_selection.hh2\nplay.go\nwait 1\n" + Stop);
+		Assert.Contains("decide.b.position = (-326, 10.9, 190)", steps[4]);
+		Assert.Contains("decide.s2 = shown", steps[4]);
+		Assert.Contains("controls.timer.text = 349", steps[6]);
+		Assert.Contains("PlayerPrefs.hr2 = open", steps[10]);
+		steps = Play("Menu_Controller.careerMODE\nMenu_Controller.play\nmap_selection.left\nmap_selection.h3\nplay.go\nwait 1");
+		Assert.Contains("decide.b.position = (-326, 10.9, 190)", steps[4]);
+		Assert.Contains("decide.s4 = shown", steps[4]);
+		Assert.Contains("controls.timer.text = 399", steps[6]);
+	}
+
+	[Fact]
+	public void BerlinStopsOpenTheNextRoutes()
+	{
+		const string Berlin = "Menu_Controller.play\nmap_selection.right\nmap_selection.right\nmap_selection.right\n";
+		string[] steps = Play("Menu_Controller.careerMODE\n" + Berlin + "map_selection.n1\nplay.go\n" + Stop + "controls.conti\n" + Berlin + "map_selection.n2\nplay.go\n" + Stop + "controls.conti\nwait 0.1");
+		Assert.Contains("PlayerPrefs.br2 = open", steps[11]);
+		Assert.Contains("PlayerPrefs.br3 = open", steps[22]);
+		Assert.Contains("map_selection.b2 = hidden", steps[24]);
+		Assert.Contains("map_selection.b3 = hidden", steps[24]);
+	}
 }
