@@ -261,9 +261,7 @@ public class decide : MonoBehaviour {
         if (PlayerPrefs.GetString("mode") == "challenge" && PlayerPrefs.GetString("track") == "four")
         {
             c4loc();
-            // Track four sets cc to 10, the same value as the three/two career route, while the
-            // other tracks use 17, 18 and 20.
-            cc = 10;
+            cc = 19;
             s11.SetActive(true);
             controls.t1 = 1200;
         }

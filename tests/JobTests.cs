@@ -323,4 +323,12 @@ public class JobTests
 		Assert.Contains("map_selection.b2 = hidden", steps[24]);
 		Assert.Contains("map_selection.b3 = hidden", steps[24]);
 	}
+
+	[Fact]
+	public void ChallengeTrackFourUnlocksNoRoute()
+	{
+		string output = string.Concat(Play("Menu_Controller.challengeMODE\nMenu_Controller.play\nMenu_Controller.ch_4\nplay.go\n" + Stop));
+		Assert.Contains("PlayerPrefs.cx = 1500", output);
+		Assert.DoesNotContain("lr3", output);
+	}
 }
