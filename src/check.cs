@@ -60,8 +60,8 @@ public class check : MonoBehaviour
 		Invoke ("fn",1f);
 	}
 	/// <summary>
-	/// Runs one second after open(). The reward depends on the seconds left: 1–9 give 250, 11–19
-	/// give 500, 21–24 give 750 and over 25 give 1000. Exactly 0, 10, 20 or 25 give nothing.
+	/// Runs one second after open(). The reward depends on the seconds left: 1–9 give 250, 10–19
+	/// give 500, 20–24 give 750 and 25 or more give 1000. 0 or less gives nothing.
 	/// </summary>
 	void fn()
 	{
@@ -75,21 +75,21 @@ public class check : MonoBehaviour
 			PlayerPrefs.SetInt("cx",Menu_Controller.xp);
 			PlayerPrefs.Save ();
 		}
-		if (controls.t2 > 10 && controls.t2 < 20) 
+		if (controls.t2 >= 10 && controls.t2 < 20) 
 		{
 			pop_500.SetBool ("points5",true);
 			Menu_Controller.xp+=500;
 			PlayerPrefs.SetInt("cx",Menu_Controller.xp);
 			PlayerPrefs.Save ();
 		}
-		if (controls.t2 > 20 && controls.t2 < 25) 
+		if (controls.t2 >= 20 && controls.t2 < 25) 
 		{
 			pop_750.SetBool ("points7",true);
 			Menu_Controller.xp+=750;
 			PlayerPrefs.SetInt("cx",Menu_Controller.xp);
 			PlayerPrefs.Save ();
 		}
-		if (controls.t2 > 25) 
+		if (controls.t2 >= 25) 
 		{
 			pop_1000.SetBool ("points1",true);
 			Menu_Controller.xp+=1000;

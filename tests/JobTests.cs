@@ -331,4 +331,17 @@ public class JobTests
 		Assert.Contains("PlayerPrefs.cx = 1500", output);
 		Assert.DoesNotContain("lr3", output);
 	}
+
+	[Fact]
+	public void RewardBandsIncludeTheirLowerEdges()
+	{
+		// Paris route one gives 60 seconds; the reward is paid a second after check.open.
+		string[][] bands = { new[] { "49.5", "750", "pop_250.points" }, new[] { "48.5", "1000", "pop_500.points5" }, new[] { "38.5", "1250", "pop_750.points7" }, new[] { "33.5", "1500", "pop_1000.points1" } };
+		foreach (string[] band in bands)
+		{
+			string step = Last(Paris1 + "play.go\nwait " + band[0] + "\n" + Stop);
+			Assert.Contains("PlayerPrefs.cx = " + band[1], step);
+			Assert.Contains("check." + band[2] + " = True", step);
+		}
+	}
 }
