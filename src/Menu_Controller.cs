@@ -12,8 +12,8 @@ public class Menu_Controller : MonoBehaviour {
 	public GameObject header,sound_on,sound_off,music_on,music_off;
 	public Animator left,right,middle,choose,map,free,exit,sett,ab,cam,track;
 	/// <summary>
-	/// Shared coin total that check adds to and writes to "cx"; it starts at 500 on every launch,
-	/// not from the saved value.
+	/// Shared coin total that check adds to and writes to "cx"; Start reads it back from "cx", so it
+	/// is 500 only until the first reward is saved.
 	/// </summary>
 	public static int xp=500;
 	public string gameId;
@@ -225,14 +225,20 @@ public class Menu_Controller : MonoBehaviour {
 	}
 	/// <summary>
 	/// Polls every half second until Unity Ads is initialized and ready, then shows one ad; if ads
-	/// never become ready the coroutine keeps waiting until the object is destroyed.
+	/// never become ready the coroutine keeps waiting until the object is destroyed. Taps while one
+	/// waits start no other.
 	/// </summary>
+	private bool waiting;
 	IEnumerator showAds () 
 	{
+		if (waiting)
+			yield break;
+		waiting = true;
 		while (!Advertisement.isInitialized || !Advertisement.IsReady()) 
 		{
 			yield return new WaitForSeconds(0.5f);
 		}
+		waiting = false;
 		Advertisement.Show ();
 	}
 	public void ch_1()
@@ -284,6 +290,7 @@ public class Menu_Controller : MonoBehaviour {
 		if (Advertisement.isSupported) {
 			Advertisement.Initialize (gameId);
 		} 
+		xp = PlayerPrefs.GetInt ("cx", xp);
 		// Created with new rather than as a component, so it has no GameObject of its own.
 		a = new GoogleMobileAdsDemoScript();
 		a.RequestInterstitial ();

@@ -30,7 +30,7 @@ public class controls : MonoBehaviour
 	{
 		while (!Advertisement.isInitialized || !Advertisement.IsReady()) 
 		{
-			yield return new WaitForSeconds(0.5f);
+			yield return new WaitForSecondsRealtime(0.5f);
 		}
 		Advertisement.Show ();
 	}
@@ -280,7 +280,7 @@ public class controls : MonoBehaviour
 		}
 		// Time running out fails the level only in career mode; in other modes t2 keeps going
 		// negative.
-		if (t2 <= 0 && PlayerPrefs.GetString ("mode") == "career") 
+		if (t2 <= 0 && PlayerPrefs.GetString ("mode") == "career" && !fail.activeSelf) 
 		{
 			fail.SetActive (true);
 			StartCoroutine(showAds());

@@ -21,7 +21,7 @@ public class crashed : MonoBehaviour
 	{
 		while (!Advertisement.isInitialized || !Advertisement.IsReady()) 
 		{
-			yield return new WaitForSeconds(0.5f);
+			yield return new WaitForSecondsRealtime(0.5f);
 		}
 		Advertisement.Show ();
 	}

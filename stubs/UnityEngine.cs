@@ -102,6 +102,10 @@ namespace UnityEngine
 		public readonly Transform transform;
 		public readonly List<Component> components = new List<Component>();
 		bool active = true;
+		public bool activeSelf
+		{
+			get { return active; }
+		}
 		public GameObject(string name)
 		{
 			this.name = name;
@@ -140,9 +144,17 @@ namespace UnityEngine
 		}
 	}
 
+	public class WaitForSecondsRealtime : WaitForSeconds
+	{
+		public WaitForSecondsRealtime(float seconds) : base(seconds)
+		{
+		}
+	}
+
 	/// <summary>
-	/// Invoke and coroutines run on scaled time, in Tick, which the host calls once a frame after
-	/// Update; a coroutine runs to its first yield at once, as in Unity.
+	/// Invoke and coroutines run on scaled time, WaitForSecondsRealtime on unscaled time, in Tick,
+	/// which the host calls once a frame after Update; a coroutine runs to its first yield at once,
+	/// as in Unity.
 	/// </summary>
 	public class MonoBehaviour : Behaviour
 	{
@@ -183,7 +195,7 @@ namespace UnityEngine
 		{
 			foreach (Timer timer in timers.ToArray())
 			{
-				timer.left -= Time.deltaTime;
+				timer.left -= timer.routine?.Current is WaitForSecondsRealtime ? Time.frame : Time.deltaTime;
 				if (timer.left > 0.0001f)
 					continue;
 				if (timer.routine != null)
@@ -263,9 +275,9 @@ namespace UnityEngine
 		{
 			return values.TryGetValue(key, out object value) && value is string text ? text : "";
 		}
-		public static int GetInt(string key)
+		public static int GetInt(string key, int defaultValue = 0)
 		{
-			return values.TryGetValue(key, out object value) && value is int number ? number : 0;
+			return values.TryGetValue(key, out object value) && value is int number ? number : defaultValue;
 		}
 		public static void SetString(string key, string value)
 		{

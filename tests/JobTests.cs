@@ -15,12 +15,16 @@ public class JobTests
 
 	/// <summary>
 	/// Runs the commands and returns what each printed: [0] is the start, [i] the i-th command.
+	/// savedCoins stands for a "cx" total saved at an earlier launch.
 	/// </summary>
-	static string[] Play(string commands)
+	static string[] Play(string commands, int savedCoins = 0)
 	{
 		AssemblyLoadContext context = new AssemblyLoadContext(null, true);
 		StringWriter output = new StringWriter();
-		context.LoadFromAssemblyPath(typeof(Host).Assembly.Location).GetType("Host").GetMethod("Run").Invoke(null, new object[] { new StringReader(commands), output });
+		System.Reflection.Assembly host = context.LoadFromAssemblyPath(typeof(Host).Assembly.Location);
+		if (savedCoins > 0)
+			host.GetType("UnityEngine.PlayerPrefs").GetMethod("SetInt").Invoke(null, new object[] { "cx", savedCoins });
+		host.GetType("Host").GetMethod("Run").Invoke(null, new object[] { new StringReader(commands), output });
 		context.Unload();
 		return output.ToString().Split("> ");
 	}
@@ -189,11 +193,13 @@ public class JobTests
 	[Fact]
 	public void CountdownVibratesHurriesAndFails()
 	{
-		string[] steps = Play(Paris1 + "play.go\nwait 43.5\nwait 2\nwait 15");
+		string[] steps = Play(Paris1 + "play.go\nwait 43.5\nwait 2\nwait 15\nwait 1");
 		Assert.Contains("vibrate x", steps[5]);
 		Assert.Contains("controls.hurry.hurry = True", steps[6]);
 		Assert.Contains("controls.fail = shown", steps[7]);
 		Assert.Contains("Time.timeScale = 0", steps[7]);
+		Assert.Contains("Unity ad shown x1\n", steps[7]);
+		Assert.DoesNotContain("ad shown", steps[8]);
 	}
 
 	[Fact]
@@ -259,6 +265,7 @@ public class JobTests
 		Assert.Contains("PlayerPrefs.pr2 = open", steps[9]);
 		Assert.Contains("check.pass = shown", steps[10]);
 		Assert.Contains("Unity ad shown x1", steps[10]);
+		Assert.Contains("PlayerPrefs.cx = 3000", Play(Paris1 + "play.go\n" + Stop, 2000)[8]);
 	}
 
 	[Fact]
