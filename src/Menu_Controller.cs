@@ -223,12 +223,12 @@ public class Menu_Controller : MonoBehaviour {
 		choose.SetBool ("out", true);
 		track.SetBool ("out", false);
 	}
+	private bool waiting;
 	/// <summary>
 	/// Polls every half second until Unity Ads is initialized and ready, then shows one ad; if ads
 	/// never become ready the coroutine keeps waiting until the object is destroyed. Taps while one
 	/// waits start no other.
 	/// </summary>
-	private bool waiting;
 	IEnumerator showAds () 
 	{
 		if (waiting)
