@@ -260,8 +260,7 @@ public class controls : MonoBehaviour
 	}
 	void Update () 
 	{
-		// Unscaled by pause only through timeScale; while paused deltaTime is 0, so the countdown
-		// stops.
+		// deltaTime is scaled by timeScale, so it is 0 while paused and the countdown stops.
 		t1 = t1 - Time.deltaTime;
 		t2 = (int)t1;
 		timer.text = "" + t2;
